@@ -6,7 +6,7 @@ namespace Boggle.Net.Tests {
     using Xunit;
 
     public class ModelTests {
-        static BasicWordList WordList(string words) {
+        internal static BasicWordList WordList(string words) {
             var wordList = new BasicWordList();
             wordList.Load(new StringReader(words), BasicWordList.IsWordWithinBounds);
             return wordList;
