@@ -50,26 +50,31 @@ namespace Boggle.Net.Model
 
         /// <summary>
         /// Depth-first step. It pushes the location, reports a word of at least three cells,
-        /// recurses into unvisited neighbours while the prefix can still grow, then pops.
+        /// recurses into unvisited neighbours while the prefix can still grow, then pops, even when
+        /// the enumeration stops early.
         /// </summary>
         private IEnumerable<SearchResult> WordsFoundEndingAt(Tray.Location location)
         {
             _searchPath.Add(location);
-            var searchWord = string.Concat(_searchPath.Select(searchLocation => _tray.LettersAt(searchLocation)));
+            try
+            {
+                var searchWord = string.Concat(_searchPath.Select(searchLocation => _tray.LettersAt(searchLocation)));
 
-            // The minimum counts cells, not letters, so a two-cell path with Q ("QU" plus one
-            // letter) is never reported.
-            if (_searchPath.Count >= Game.MinimumWordLength && _wordList.ContainsWord(searchWord))
-                yield return new SearchResult(_searchPath.ToArray(), searchWord);
+                // The minimum counts cells, not letters, so a two-cell path with Q ("QU" plus one
+                // letter) is never reported.
+                if (_searchPath.Count >= Game.MinimumWordLength && _wordList.ContainsWord(searchWord))
+                    yield return new SearchResult(_searchPath.ToArray(), searchWord);
 
-            if (_searchPath.Count < Tray.Capacity && _wordList.ContainsWordStartingWith(searchWord))
-                foreach (var searchResult in
-                    location.NeighbouringLocations.Except(_searchPath).SelectMany(WordsFoundEndingAt))
-                    yield return searchResult;
-
-            // Pops only when enumeration runs to the end; abandoning the enumerator partway leaves
-            // the path dirty.
-            _searchPath.RemoveAt(_searchPath.Count - 1);
+                if (_searchPath.Count < Tray.Capacity && _wordList.ContainsWordStartingWith(searchWord))
+                    foreach (var searchResult in
+                        location.NeighbouringLocations.Except(_searchPath).SelectMany(WordsFoundEndingAt))
+                        yield return searchResult;
+            }
+            finally
+            {
+                // Also pops when the enumerator is abandoned partway or an exception passes.
+                _searchPath.RemoveAt(_searchPath.Count - 1);
+            }
         }
     }
 }
