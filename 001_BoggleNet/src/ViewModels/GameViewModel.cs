@@ -127,9 +127,11 @@ namespace Boggle.Net.ViewModels {
             UpdateWordList();
             // The game ends once the count of found plays equals the distinct-word count; each
             // word can be found only once because FindPlayThatMatchesSelection rejects words
-            // already found.
-            IsFinished = (SearchStatistics != null) &&
-                (_wordList.Count(item => item.WasFound) == SearchStatistics.TotalDistinctWords);
+            // already found. Solve stops the clock and the tray as the end of time does.
+            if((SearchStatistics != null) &&
+                (_wordList.Count(item => item.WasFound) == SearchStatistics.TotalDistinctWords)) {
+                Solve();
+            }
         }
 
         public bool CanClearSelection {
