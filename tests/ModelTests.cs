@@ -70,8 +70,8 @@ namespace Boggle.Net.Tests {
 
             // A search left after its first word still pops its path, so the next one starts clean.
             var finder = new WordFinder(tray, wordList);
-            var quit = finder.WordsFoundStartingAt(new Tray.Location(0, 0)).Select(result => result.Word).First();
-            Assert.Equal(new[] { quit, "QUITE" }, finder.WordsFoundStartingAt(new Tray.Location(0, 0)).Select(result => result.Word));
+            finder.WordsFoundStartingAt(new Tray.Location(0, 0)).First();
+            Assert.Equal(new[] { "QUIT", "QUITE" }, finder.WordsFoundStartingAt(new Tray.Location(0, 0)).Select(result => result.Word));
 
             Assert.Throws<ArgumentException>(() => new Tray("QITEaBCDFGHJKLMN".ToCharArray()).FindAllWordsIn(wordList));
             Assert.Throws<ArgumentException>(() => new Tray("QITEQBCDFGHJKLMN".ToCharArray()).FindAllWordsIn(wordList));
