@@ -82,7 +82,9 @@ namespace Boggle.Net.Tests {
 
             public override void Post(SendOrPostCallback callback, object state) {
                 Interlocked.Increment(ref Posts);
-                base.Post(callback, state);
+                // Runs each post in turn, as the dispatcher does: the base context's thread pool
+                // would let plays and the completion overlap.
+                callback(state);
             }
         }
 
