@@ -156,8 +156,8 @@ namespace Boggle.Net.ViewModels {
             return IsFinished || ((AcceptablePlay)item).WasFound;
         }
         AcceptablePlay FindPlayThatMatchesSelection() {
-            // Selections shorter than three letters never match a play.
-            if(IsFinished || _tray.Selection.Count() < 3) {
+            // Selections of fewer cells than a word's minimum length never match a play.
+            if(IsFinished || _tray.Selection.Count() < Game.MinimumWordLength) {
                 return null;
             }
             string wordBeingBuilt = _tray.SelectedWord;
