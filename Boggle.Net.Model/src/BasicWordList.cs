@@ -29,8 +29,7 @@ namespace Boggle.Net.Model
         public bool ContainsWord(string word)
         {
             Contract.Requires<ArgumentNullException>(word != null);
-            var result = _wordList.Contains(word);
-            return result;
+            return _wordList.Contains(word);
         }
 
         public bool ContainsWordStartingWith(string prefix)
@@ -39,8 +38,7 @@ namespace Boggle.Net.Model
 
             // For example, "ABC" always returns true, while "ABCDEFG" checks "ABCDEF" against the
             // stored prefixes.
-            var result = prefix.Length < PrefixLength || _prefixes.Contains(prefix.Substring(0, PrefixLength));
-            return result;
+            return prefix.Length < PrefixLength || _prefixes.Contains(prefix.Substring(0, PrefixLength));
         }
 
         public void Load(TextReader reader, Predicate<string> filter)
@@ -57,8 +55,7 @@ namespace Boggle.Net.Model
         public static bool IsWordWithinBounds(string word)
         {
             // Words run from 3 to 16 letters; 16 is the number of cells.
-            var result = word.Length >= Game.MinimumWordLength && word.Length <= Tray.Capacity;
-            return result;
+            return word.Length >= Game.MinimumWordLength && word.Length <= Tray.Capacity;
         }
 
         protected virtual void Add(string word)

@@ -35,8 +35,7 @@ namespace Boggle.Net.Model
 
         public static string AsString(this IEnumerable<Tray.Location> path, string delimiter = ", ")
         {
-            var s = string.Join(delimiter, path.Select(location => location.ToString()));
-            return s;
+            return string.Join(delimiter, path.Select(location => location.ToString()));
         }
 
         [Pure]
@@ -46,9 +45,7 @@ namespace Boggle.Net.Model
 
             var allAlphabetic = tray.AllLetters.All(letter => char.IsLetter(letter) && char.IsUpper(letter));
             // Rejects trays holding more Qs than the dice can produce.
-            var result = allAlphabetic && tray.AllLetters.Count(letter => letter == 'Q') <= Game.MaxQsPerGame;
-
-            return result;
+            return allAlphabetic && tray.AllLetters.Count(letter => letter == 'Q') <= Game.MaxQsPerGame;
         }
 
         /// <summary>
@@ -59,8 +56,7 @@ namespace Boggle.Net.Model
             var letter = tray.LetterAt(location);
 
             // fudge for Qu boggle letters
-            var letters = letter == 'Q' ? "QU" : letter.ToString(CultureInfo.InvariantCulture);
-            return letters;
+            return letter == 'Q' ? "QU" : letter.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -72,10 +68,8 @@ namespace Boggle.Net.Model
             Contract.Requires<ArgumentException>(tray.Validate());
             Contract.Requires<ArgumentNullException>(wordList != null);
 
-            var results = tray.AllLocations.AsParallel().SelectMany(
+            return tray.AllLocations.AsParallel().SelectMany(
                 location => new WordFinder(tray, wordList).WordsFoundStartingAt(location));
-
-            return results;
         }
 
         public static string ToRows(this Tray tray)
@@ -88,16 +82,14 @@ namespace Boggle.Net.Model
                                rowLocations =>
                                string.Concat(rowLocations.Select(tray.LetterAt))).ToArray();
 
-            var result = string.Join(Environment.NewLine, rows);
-            return result;
+            return string.Join(Environment.NewLine, rows);
         }
 
         public static int Score(this SearchResult result)
         {
             Contract.Requires<ArgumentNullException>(result != null);
             // Scores by word length, not path length, so a "QU" cell counts as two letters.
-            var score = Game.ScoreLetterCount(result.Word.Length);
-            return score;
+            return Game.ScoreLetterCount(result.Word.Length);
         }
     }
 }

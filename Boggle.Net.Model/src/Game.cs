@@ -36,8 +36,7 @@ namespace Boggle.Net.Model
         {
             get
             {
-                var qs = Dice.SelectMany(dice => dice).Count(face => face == 'Q');
-                return qs;
+                return Dice.SelectMany(dice => dice).Count(face => face == 'Q');
             }
         }
 
@@ -49,14 +48,12 @@ namespace Boggle.Net.Model
         /// </summary>
         public static char[] SelectLetterFromEachDice(Func<int, int> randomSeries)
         {
-            var result = Dice.Select(dice => dice[randomSeries.Invoke(6)]).ToArray();
-            return result;
+            return Dice.Select(dice => dice[randomSeries.Invoke(6)]).ToArray();
         }
 
         public static char[] SelectJumbledLetters(Func<int, int> randomSeries)
         {
-            var result = SelectLetterFromEachDice(randomSeries).Shuffle(randomSeries);
-            return result;
+            return SelectLetterFromEachDice(randomSeries).Shuffle(randomSeries);
         }
 
         /// <summary>
@@ -66,8 +63,7 @@ namespace Boggle.Net.Model
         public static char[] SelectJumbledLetters(int seed)
         {
             var random = new Random(seed);
-            var result = SelectLetterFromEachDice(random.Next).Shuffle(random.Next);
-            return result;
+            return SelectLetterFromEachDice(random.Next).Shuffle(random.Next);
         }
 
         #endregion

@@ -70,8 +70,7 @@ namespace Boggle.Net.Model
         public override string ToString()
         {
             Contract.Ensures(Contract.Result<string>() != null);
-            var result = string.Concat(AllLetters);
-            return result;
+            return string.Concat(AllLetters);
         }
 
         public static Tray FilledWith(char[] letters)
@@ -108,8 +107,7 @@ namespace Boggle.Net.Model
             {
                 get
                 {
-                    var result = _column;
-                    return result;
+                    return _column;
                 }
             }
 
@@ -117,8 +115,7 @@ namespace Boggle.Net.Model
             {
                 get
                 {
-                    var result = _row;
-                    return result;
+                    return _row;
                 }
             }
 
@@ -130,16 +127,14 @@ namespace Boggle.Net.Model
             {
                 get
                 {
-                    var result = IsLocationWithinBounds(Column, Row);
-                    return result;
+                    return IsLocationWithinBounds(Column, Row);
                 }
             }
 
             [Pure]
             public static bool IsLocationWithinBounds(int column, int row)
             {
-                var result = column >= 0 && column < Columns && row >= 0 && row < Rows;
-                return result;
+                return column >= 0 && column < Columns && row >= 0 && row < Rows;
             }
 
             #endregion
@@ -173,20 +168,17 @@ namespace Boggle.Net.Model
             public override string ToString()
             {
                 Contract.Ensures(Contract.Result<string>() != null);
-                var result = string.Format("({0},{1})", Column, Row);
-                return result;
+                return string.Format("({0},{1})", Column, Row);
             }
 
             public bool Equals(Location location)
             {
-                var result = location.Column == Column && location.Row == Row;
-                return result;
+                return location.Column == Column && location.Row == Row;
             }
 
             public override bool Equals(object obj)
             {
-                var result = obj is Location && Equals((Location) obj);
-                return result;
+                return obj is Location && Equals((Location) obj);
             }
 
             /// <summary>
@@ -195,20 +187,17 @@ namespace Boggle.Net.Model
             /// </summary>
             public override int GetHashCode()
             {
-                var result =  Column ^ Row;
-                return result;
+                return Column ^ Row;
             }
 
             public static bool operator ==(Location left, Location right)
             {
-                var result = left.Equals(right);
-                return result;
+                return left.Equals(right);
             }
 
             public static bool operator !=(Location left, Location right)
             {
-                var result = !(left == right);
-                return result;
+                return !(left == right);
             }
         }
     }

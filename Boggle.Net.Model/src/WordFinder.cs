@@ -44,8 +44,7 @@ namespace Boggle.Net.Model
         {
             Contract.Requires<ArgumentNullException>(location != null);
 
-            var result = WordsFoundEndingAt(location);
-            return result;
+            return WordsFoundEndingAt(location);
         }
 
         /// <summary>
